@@ -237,6 +237,7 @@ namespace MVX6100.Tests
         public void RebootFinishedWaitsForTheDevice()
         {
             Assert.Equal("Success", new MVXModule().rebootFinished(Address));
+            Assert.Equal("Error, device not responding after reboot", new MVXModule().rebootFinished(Host.ClosedAddress()));
         }
     }
 }

@@ -54,10 +54,15 @@ namespace Crestron.SimplSharp.Net.Https
         public string ContentString { get; internal set; }
     }
 
-    public class HttpsClient
+    public class HttpsClient : IDisposable
     {
         public bool PeerVerification { get; set; } = true;
         public bool HostVerification { get; set; } = true;
+
+        // Each Dispatch makes and releases its own HttpClient, so nothing is held between requests.
+        public void Dispose()
+        {
+        }
 
         public HttpsClientResponse Dispatch(HttpsClientRequest request)
         {

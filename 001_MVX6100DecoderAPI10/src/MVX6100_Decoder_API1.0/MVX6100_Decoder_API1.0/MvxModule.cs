@@ -47,6 +47,10 @@ namespace MVX6100DecoderModule
                 }
 
                 string context = GetContext(ipAddress);
+                if (context.Substring(0, 5) == "Error")
+                {
+                    return context;
+                }
 
                 string[] streamers = { "", "", "", "" };
                 for (int i = 0; i < 4; i++)
@@ -58,6 +62,10 @@ namespace MVX6100DecoderModule
                     else
                     {
                         streamers[i] = FindCurrentStreamURI(context, i.ToString());
+                        if (streamers[i].StartsWith("Error with: "))
+                        {
+                            return streamers[i];
+                        }
                     }
                 }
 
@@ -155,7 +163,7 @@ namespace MVX6100DecoderModule
 
                 string auth = Convert.ToBase64String(Encoding.ASCII.GetBytes(username + ":" + password));
 
-                HttpsClient httpClient = new HttpsClient();
+                using HttpsClient httpClient = new HttpsClient();
                 httpClient.PeerVerification = false;
                 httpClient.HostVerification = false;
                 UrlParser url = new UrlParser("https://" + ipAddress + "/api/decoder/context/settings");
@@ -240,7 +248,7 @@ namespace MVX6100DecoderModule
             {
                 string auth = Convert.ToBase64String(Encoding.ASCII.GetBytes(username + ":" + password));
 
-                HttpsClient httpClient = new HttpsClient();
+                using HttpsClient httpClient = new HttpsClient();
                 httpClient.PeerVerification = false;
                 httpClient.HostVerification = false;
                 UrlParser url = new UrlParser("https://" + ipAddress + "/api/decoder/health");
@@ -292,6 +300,10 @@ namespace MVX6100DecoderModule
                 }
 
                 string textFromContext = GetContext(ipAddress);
+                if (textFromContext.Substring(0, 5) == "Error")
+                {
+                    return textFromContext;
+                }
 
                 JObject deviceData = JObject.Parse(textFromContext);
                 JObject baseSettings = (JObject)deviceData["context"]["settings"];
@@ -368,7 +380,7 @@ namespace MVX6100DecoderModule
 
                 string auth = Convert.ToBase64String(Encoding.ASCII.GetBytes(username + ":" + password));
 
-                HttpsClient httpClient = new HttpsClient();
+                using HttpsClient httpClient = new HttpsClient();
                 httpClient.PeerVerification = false;
                 httpClient.HostVerification = false;
                 UrlParser url = new UrlParser("https://" + ipAddress + "/api/decoder/context/settings");
@@ -404,7 +416,7 @@ namespace MVX6100DecoderModule
         {
             try
             {
-                HttpsClient httpsClient1 = new HttpsClient();
+                using HttpsClient httpsClient1 = new HttpsClient();
                 httpsClient1.PeerVerification = false;
                 httpsClient1.HostVerification = false;
                 UrlParser url1 = new UrlParser("https://" + ipAddress + "/api/decoder/context");
@@ -452,7 +464,7 @@ namespace MVX6100DecoderModule
                 string settingsContextText = deviceData["context"]["settings"].ToString();
                 settingsContextText = "{\n\"settings\":" + settingsContextText + "\n}";
                 string auth = Convert.ToBase64String(Encoding.ASCII.GetBytes(username + ":" + password));
-                HttpsClient httpsClient1 = new HttpsClient();
+                using HttpsClient httpsClient1 = new HttpsClient();
                 httpsClient1.PeerVerification = false;
                 httpsClient1.HostVerification = false;
                 UrlParser url1 = new UrlParser("https://" + ipAddress + "/api/decoder/context/settings");
@@ -481,7 +493,7 @@ namespace MVX6100DecoderModule
         {
             try
             {
-                HttpsClient httpsClient1 = new HttpsClient();
+                using HttpsClient httpsClient1 = new HttpsClient();
                 httpsClient1.PeerVerification = false;
                 httpsClient1.HostVerification = false;
                 UrlParser url1 = new UrlParser("https://" + ipAddress + "/api/decoder/context/settings/default");
@@ -512,12 +524,16 @@ namespace MVX6100DecoderModule
             try
             {
                 string firstJSON = GetDefaultContextSettings(ipAddress);
+                if (firstJSON.Substring(0, 5) == "Error")
+                {
+                    return firstJSON;
+                }
                 JObject defaultSettings = JObject.Parse(firstJSON);
                 string settingsContextText = defaultSettings["settings"].ToString();
                 settingsContextText = "{\n\"settings\":" + settingsContextText + "\n}";
 
                 string auth = Convert.ToBase64String(Encoding.ASCII.GetBytes(username + ":" + password));
-                HttpsClient httpsClient1 = new HttpsClient();
+                using HttpsClient httpsClient1 = new HttpsClient();
                 httpsClient1.PeerVerification = false;
                 httpsClient1.HostVerification = false;
                 UrlParser url1 = new UrlParser("https://" + ipAddress + "/api/decoder/context/settings");
@@ -547,7 +563,7 @@ namespace MVX6100DecoderModule
             try
             {
                 string auth = Convert.ToBase64String(Encoding.ASCII.GetBytes(username + ":" + password));
-                HttpsClient httpsClient1 = new HttpsClient();
+                using HttpsClient httpsClient1 = new HttpsClient();
                 httpsClient1.PeerVerification = false;
                 httpsClient1.HostVerification = false;
                 UrlParser url1 = new UrlParser("https://" + ipAddress + "/api/command/reboot");
@@ -590,11 +606,16 @@ namespace MVX6100DecoderModule
                 if (temp.Substring(0, 5) == "Error")
                 {
                     loop = false;
+                    delayRebootFinished(5000);
                 }
                 else
                 {
                     loop = true;
                 }
+            }
+            if (!loop)
+            {
+                return "Error, device not responding after reboot";
             }
             delayRebootFinished(2000);
             return "Success";
