@@ -62,11 +62,16 @@ namespace MVX6100.Tests
             string[] rebooting = encoder.Changes.Where(c => c.StartsWith("REBOOTING")).ToArray();
             Assert.Equal(new[] { "REBOOTING: 1", "REBOOTING: 0" }, rebooting);
             Assert.Equal("Ready for next request", encoder["BUSYMESSAGE"]);
+            Assert.Equal("Error, device not responding after reboot", new MVXSimplSharpModule.MVXModule().rebootFinished(Host.ClosedAddress()));
         }
 
         [Fact]
         public void StartAllRtspStartsOnlyTheRtspModules()
         {
+            Host refused = Connected("wrong");
+            refused.Push("STARTALLRTSP");
+            Assert.Equal("Error starting RTSP modules", refused["ERRORMESSAGE"]);
+            Assert.Equal("1", refused["ERROR"]);
             Host encoder = Connected();
             encoder.Push("STARTALLRTSP");
             Assert.Equal(new[] { true, true }, Running(MvxDevice.RtspType));

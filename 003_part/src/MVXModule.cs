@@ -34,7 +34,7 @@ namespace MVXSimplSharpModule
             try
             {
                 string strResult;
-                HttpsClient client = new HttpsClient();
+                using HttpsClient client = new HttpsClient();
                 client.PeerVerification = false;
                 client.HostVerification = false;
 
@@ -93,7 +93,7 @@ namespace MVXSimplSharpModule
             try
             {
                 String credentials = Convert.ToBase64String(Encoding.ASCII.GetBytes(username + ":" + password));
-                HttpsClient client = new HttpsClient();
+                using HttpsClient client = new HttpsClient();
                 client.PeerVerification = false;
                 client.HostVerification = false;
 
@@ -132,7 +132,7 @@ namespace MVXSimplSharpModule
             try
             {
                 String credentials = Convert.ToBase64String(Encoding.ASCII.GetBytes(username + ":" + password));
-                HttpsClient client = new HttpsClient();
+                using HttpsClient client = new HttpsClient();
                 client.PeerVerification = false;
                 client.HostVerification = false;
 
@@ -182,11 +182,17 @@ namespace MVXSimplSharpModule
                 {
                     //no response, device isnt up yet.
                     deviceUp = false;
+                    delayRebootFinished(5000);
                 }
                 else
                 {
                     deviceUp = true;
                 }
+            }
+
+            if (!deviceUp)
+            {
+                return "Error, device not responding after reboot";
             }
 
             delayRebootFinished(2000);
@@ -214,11 +220,12 @@ namespace MVXSimplSharpModule
             {
                 if (moduleList.Length > 0)
                 {
+                    bool allSucceeded = true;
                     for (int i = 0; i < moduleList.Length; i++)
                     {
-                        startStreamByModule(ipAddress, username, password, moduleList[i]);
+                        allSucceeded &= startStreamByModule(ipAddress, username, password, moduleList[i]);
                     }
-                    return "Success";
+                    return allSucceeded ? "Success" : "Error starting RTSP modules";
                 }
                 else
                 {
@@ -246,11 +253,12 @@ namespace MVXSimplSharpModule
             {
                 if (moduleList.Length > 0)
                 {
+                    bool allSucceeded = true;
                     for (int i = 0; i < moduleList.Length; i++)
                     {
-                        stopStreamByModule(ipAddress, username, password, moduleList[i]);
+                        allSucceeded &= stopStreamByModule(ipAddress, username, password, moduleList[i]);
                     }
-                    return "Success";
+                    return allSucceeded ? "Success" : "Error stopping RTSP modules";
                 }
                 else
                 {
@@ -278,11 +286,12 @@ namespace MVXSimplSharpModule
             {
                 if (moduleList.Length > 0)
                 {
+                    bool allSucceeded = true;
                     for (int i = 0; i < moduleList.Length; i++)
                     {
-                        startStreamByModule(ipAddress, username, password, moduleList[i]);
+                        allSucceeded &= startStreamByModule(ipAddress, username, password, moduleList[i]);
                     }
-                    return "Success";
+                    return allSucceeded ? "Success" : "Error starting SRT modules";
                 }
                 else
                 {
@@ -309,11 +318,12 @@ namespace MVXSimplSharpModule
             {
                 if (moduleList.Length > 0)
                 {
+                    bool allSucceeded = true;
                     for (int i = 0; i < moduleList.Length; i++)
                     {
-                        stopStreamByModule(ipAddress, username, password, moduleList[i]);
+                        allSucceeded &= stopStreamByModule(ipAddress, username, password, moduleList[i]);
                     }
-                    return "Success";
+                    return allSucceeded ? "Success" : "Error stopping SRT modules";
                 }
                 else
                 {
@@ -333,7 +343,7 @@ namespace MVXSimplSharpModule
         {
             try
             {
-                HttpsClient client = new HttpsClient();
+                using HttpsClient client = new HttpsClient();
                 client.PeerVerification = false;
                 client.HostVerification = false;
 
@@ -394,7 +404,7 @@ namespace MVXSimplSharpModule
         {
             try
             {
-                HttpsClient client = new HttpsClient();
+                using HttpsClient client = new HttpsClient();
                 client.PeerVerification = false;
                 client.HostVerification = false;
 
@@ -454,7 +464,7 @@ namespace MVXSimplSharpModule
             try
             {
                 String credentials = Convert.ToBase64String(Encoding.ASCII.GetBytes(username + ":" + password));
-                HttpsClient client = new HttpsClient();
+                using HttpsClient client = new HttpsClient();
                 client.PeerVerification = false;
                 client.HostVerification = false;
 
@@ -489,7 +499,7 @@ namespace MVXSimplSharpModule
             try
             {
                 String credentials = Convert.ToBase64String(Encoding.ASCII.GetBytes(username + ":" + password));
-                HttpsClient client = new HttpsClient();
+                using HttpsClient client = new HttpsClient();
                 client.PeerVerification = false;
                 client.HostVerification = false;
 
