@@ -279,6 +279,7 @@ namespace UserModule_MVX6100DECODERCRESTRONMODULE
             try
             {
                 SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
+                CrestronString RESPONSE = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 100, this );
                 __context__.SourceCodeLine = 90;
                 PROCESSMESSAGE  .UpdateValue ( "Rebooting..."  ) ; 
                 __context__.SourceCodeLine = 91;
@@ -299,10 +300,10 @@ namespace UserModule_MVX6100DECODERCRESTRONMODULE
                     ERROR  .Value = (ushort) ( 1 ) ; 
                     __context__.SourceCodeLine = 106;
                     ERRORMESSAGE  .UpdateValue ( RESPONSE  ) ; 
+                    __context__.SourceCodeLine = 109;
+                    PROCESSMESSAGE  .UpdateValue ( "Ready for next request"  ) ; 
                     } 
                 
-                __context__.SourceCodeLine = 109;
-                PROCESSMESSAGE  .UpdateValue ( "Ready for next request"  ) ; 
                 
                 
             }
@@ -336,6 +337,8 @@ namespace UserModule_MVX6100DECODERCRESTRONMODULE
             try
             {
                 SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
+                CrestronString RESPONSE = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 100, this );
+                CrestronString TEMP = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 100, this );
                 __context__.SourceCodeLine = 115;
                 RESPONSE  .UpdateValue ( MVXCOMMANDS . LogIn (  IPADDRESSDECODER.ToString(), USERNAMEDECODER.ToString(), PASSWORDDECODER.ToString())  ) ; 
                 __context__.SourceCodeLine = 116;
@@ -467,6 +470,7 @@ namespace UserModule_MVX6100DECODERCRESTRONMODULE
             try
             {
                 SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
+                CrestronString RESPONSE = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 100, this );
                 __context__.SourceCodeLine = 170;
                 if ( Functions.TestForTrue  ( ( Functions.BoolToInt (Functions.CompareStrings( LOGGEDIN , "Logged In.") == 0))  ) ) 
                     { 
@@ -553,6 +557,7 @@ namespace UserModule_MVX6100DECODERCRESTRONMODULE
             try
             {
                 SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
+                CrestronString RESPONSE = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 100, this );
                 __context__.SourceCodeLine = 201;
                 if ( Functions.TestForTrue  ( ( Functions.BoolToInt (Functions.CompareStrings( LOGGEDIN , "Logged In.") == 0))  ) ) 
                     { 
@@ -639,6 +644,7 @@ namespace UserModule_MVX6100DECODERCRESTRONMODULE
             try
             {
                 SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
+                CrestronString RESPONSE = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 100, this );
                 __context__.SourceCodeLine = 232;
                 if ( Functions.TestForTrue  ( ( Functions.BoolToInt (Functions.CompareStrings( LOGGEDIN , "Logged In.") == 0))  ) ) 
                     { 
@@ -725,6 +731,7 @@ namespace UserModule_MVX6100DECODERCRESTRONMODULE
             try
             {
                 SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
+                CrestronString RESPONSE = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 100, this );
                 __context__.SourceCodeLine = 264;
                 if ( Functions.TestForTrue  ( ( Functions.BoolToInt (Functions.CompareStrings( LOGGEDIN , "Logged In.") == 0))  ) ) 
                     { 
@@ -811,6 +818,7 @@ namespace UserModule_MVX6100DECODERCRESTRONMODULE
             try
             {
                 SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
+                CrestronString RESPONSE = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 100, this );
                 __context__.SourceCodeLine = 297;
                 if ( Functions.TestForTrue  ( ( Functions.BoolToInt (Functions.CompareStrings( LOGGEDIN , "Logged In.") == 0))  ) ) 
                     { 
@@ -897,6 +905,7 @@ namespace UserModule_MVX6100DECODERCRESTRONMODULE
             try
             {
                 SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
+                CrestronString RESPONSE = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 100, this );
                 __context__.SourceCodeLine = 327;
                 if ( Functions.TestForTrue  ( ( Functions.BoolToInt (Functions.CompareStrings( LOGGEDIN , "Logged In.") == 0))  ) ) 
                     { 
@@ -981,6 +990,7 @@ namespace UserModule_MVX6100DECODERCRESTRONMODULE
             try
             {
                 SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
+                CrestronString RESPONSE = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 100, this );
                 __context__.SourceCodeLine = 355;
                 if ( Functions.TestForTrue  ( ( Functions.BoolToInt (Functions.CompareStrings( LOGGEDIN , "Logged In.") == 0))  ) ) 
                     { 
