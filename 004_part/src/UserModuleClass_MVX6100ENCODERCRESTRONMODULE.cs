@@ -52,6 +52,7 @@ namespace UserModule_MVX6100ENCODERCRESTRONMODULE
             try
             {
                 SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
+                CrestronString RESPONSE = new CrestronString( CrestronStringEncoding.eEncodingASCII, 100, this );
                 __context__.SourceCodeLine = 24;
                 BUSYMESSAGE  .UpdateValue ( "Processing request..."  ) ; 
                 __context__.SourceCodeLine = 25;
@@ -89,6 +90,7 @@ namespace UserModule_MVX6100ENCODERCRESTRONMODULE
             try
             {
                 SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
+                CrestronString RESPONSE = new CrestronString( CrestronStringEncoding.eEncodingASCII, 100, this );
                 __context__.SourceCodeLine = 41;
                 BUSYMESSAGE  .UpdateValue ( "Processing request..."  ) ; 
                 __context__.SourceCodeLine = 42;
@@ -130,6 +132,7 @@ namespace UserModule_MVX6100ENCODERCRESTRONMODULE
             try
             {
                 SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
+                CrestronString RESPONSE = new CrestronString( CrestronStringEncoding.eEncodingASCII, 100, this );
                 __context__.SourceCodeLine = 61;
                 BUSYMESSAGE  .UpdateValue ( "Processing request..."  ) ; 
                 __context__.SourceCodeLine = 62;
@@ -167,6 +170,7 @@ namespace UserModule_MVX6100ENCODERCRESTRONMODULE
             try
             {
                 SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
+                CrestronString RESPONSE = new CrestronString( CrestronStringEncoding.eEncodingASCII, 100, this );
                 __context__.SourceCodeLine = 77;
                 BUSYMESSAGE  .UpdateValue ( "Processing request..."  ) ; 
                 __context__.SourceCodeLine = 78;
@@ -204,6 +208,7 @@ namespace UserModule_MVX6100ENCODERCRESTRONMODULE
             try
             {
                 SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
+                CrestronString RESPONSE = new CrestronString( CrestronStringEncoding.eEncodingASCII, 100, this );
                 __context__.SourceCodeLine = 94;
                 BUSYMESSAGE  .UpdateValue ( "Processing request..."  ) ; 
                 __context__.SourceCodeLine = 95;
@@ -241,6 +246,7 @@ namespace UserModule_MVX6100ENCODERCRESTRONMODULE
             try
             {
                 SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
+                CrestronString RESPONSE = new CrestronString( CrestronStringEncoding.eEncodingASCII, 100, this );
                 __context__.SourceCodeLine = 111;
                 BUSYMESSAGE  .UpdateValue ( "Processing request..."  ) ; 
                 __context__.SourceCodeLine = 112;
