@@ -27,7 +27,6 @@ namespace UserModule_MVX6100ENCODERCRESTRONMODULE
         Crestron.Logos.SplusObjects.DigitalOutput ERROR;
         Crestron.Logos.SplusObjects.DigitalOutput REBOOTING;
         MVXSimplSharpModule.MVXModule MVXCOMMANDS;
-        CrestronString RESPONSE;
         SplusNVRAM _SplusNVRAM;
         
         const uint REBOOT__DigitalInput__ = 0;
@@ -316,7 +315,6 @@ namespace UserModule_MVX6100ENCODERCRESTRONMODULE
             InitialParametersClass.ResolveHostName = __socketinfo__.ResolveHostName;
             _SplusNVRAM = new SplusNVRAM( this );
             
-            RESPONSE  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 100, this );
             
                 REBOOT = new Crestron.Logos.SplusObjects.DigitalInput( REBOOT__DigitalInput__, this );
                 m_DigitalInputList.Add( REBOOT__DigitalInput__, REBOOT );

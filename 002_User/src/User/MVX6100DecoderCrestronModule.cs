@@ -12,9 +12,7 @@ namespace UserModule_MVX6100DECODERCRESTRONMODULE
         static CCriticalSection g_criticalSection = new CCriticalSection();
         MVXModule MVXCOMMANDS;
         
-        CrestronString RESPONSE;
         CrestronString LOGGEDIN;
-        CrestronString TEMP;
         
         const uint CHANGEFRIENDLYNAME__DigitalInput__ = 0;
         const uint DISPLAY4STREAMS__DigitalInput__ = 1;
@@ -1144,9 +1142,7 @@ namespace UserModule_MVX6100DECODERCRESTRONMODULE
         InitialParametersClass.ResolveHostName = __socketinfo__.ResolveHostName;
         _SplusNVRAM = new SplusNVRAM( this );
         
-        RESPONSE  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 100, this );
         LOGGEDIN  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 10, this );
-        TEMP  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 100, this );
         
         
         CHANGEFRIENDLYNAME = new DigitalInput( CHANGEFRIENDLYNAME__DigitalInput__, this );
