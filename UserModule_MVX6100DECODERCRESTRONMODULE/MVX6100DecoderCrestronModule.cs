@@ -123,29 +123,29 @@ namespace UserModule_MVX6100DECODERCRESTRONMODULE
         public class __CEvent__ : CEvent
         {
             public __CEvent__() {}
-            public void Close() { base.Close(); }
+            public new void Close() { base.Close(); }
         
         
-            public int Reset() { return (base.Reset() == true) ? (int)1 : (int)0;}
+            public new int Reset() { return base.Reset() ? 1 : 0;}
         
         
-            public int Set() { return (base.Set() == true) ? (int)1 : (int)0;}
+            public new int Set() { return base.Set() ? 1 : 0;}
         
         
-            public int Wait( int timeOutInMs ) { return (base.Wait( timeOutInMs ) == true) ? (int)1 : (int)0;} 
+            public new int Wait( int timeOutInMs ) { return base.Wait( timeOutInMs ) ? 1 : 0;} 
             
         }
         
         public class __CMutex__ : CMutex
         {
             public __CMutex__() {}
-            public void Close() { base.Close(); }
+            public new void Close() { base.Close(); }
         
         
-            public void ReleaseMutex() { base.ReleaseMutex(); }
+            public new void ReleaseMutex() { base.ReleaseMutex(); }
         
         
-            public int WaitForMutex() { return (base.WaitForMutex() == true) ? (int)1 : (int)0;}
+            public new int WaitForMutex() { return base.WaitForMutex() ? 1 : 0;}
              
          }
          
