@@ -70,7 +70,6 @@ namespace MVX6100DecoderModule
                 }
 
                 JObject deviceData = JObject.Parse(context);
-                JObject baseSettings = (JObject)deviceData["context"]["settings"];
                 string tempFriendlyName = deviceData["context"]["settings"]["friendlyName"].ToString();
                 JObject ethernetInformation = (JObject)deviceData["context"]["settings"]["ethernetInterface"];
 
@@ -219,9 +218,7 @@ namespace MVX6100DecoderModule
                     {
                         if (module["in"] == null)
                         {
-                            int temp = int.Parse(outputIndex);
-                            temp += 1;
-                            return "rtsp://S" + temp.ToString();
+                            return "rtsp://S" + (int.Parse(outputIndex) + 1).ToString();
                         }
                         netReceiverID = module["in"]["moduleID"].ToString();
                     }
@@ -306,7 +303,6 @@ namespace MVX6100DecoderModule
                 }
 
                 JObject deviceData = JObject.Parse(textFromContext);
-                JObject baseSettings = (JObject)deviceData["context"]["settings"];
                 string tempFriendlyName = deviceData["context"]["settings"]["friendlyName"].ToString();
                 if (tempFriendlyName == null) throw new Exception("Friendly name is null.");
                 JObject ethernetInformation = (JObject)deviceData["context"]["settings"]["ethernetInterface"];
@@ -416,17 +412,17 @@ namespace MVX6100DecoderModule
         {
             try
             {
-                using HttpsClient httpsClient1 = new HttpsClient();
-                httpsClient1.PeerVerification = false;
-                httpsClient1.HostVerification = false;
-                UrlParser url1 = new UrlParser("https://" + ipAddress + "/api/decoder/context");
+                using HttpsClient httpsClient = new HttpsClient();
+                httpsClient.PeerVerification = false;
+                httpsClient.HostVerification = false;
+                UrlParser url = new UrlParser("https://" + ipAddress + "/api/decoder/context");
                 HttpsClientRequest req = new HttpsClientRequest();
                 req.RequestType = RequestType.Get;
-                req.Url = url1;
+                req.Url = url;
                 req.Header.SetHeaderValue("Accept", "application/json");
                 req.Header.SetHeaderValue("content-Type", "application/json");
 
-                HttpsClientResponse resp = httpsClient1.Dispatch(req);
+                HttpsClientResponse resp = httpsClient.Dispatch(req);
                 if (resp.Code == 200)
                 {
                     string jstring = resp.ContentString;
@@ -464,18 +460,18 @@ namespace MVX6100DecoderModule
                 string settingsContextText = deviceData["context"]["settings"].ToString();
                 settingsContextText = "{\n\"settings\":" + settingsContextText + "\n}";
                 string auth = Convert.ToBase64String(Encoding.ASCII.GetBytes(username + ":" + password));
-                using HttpsClient httpsClient1 = new HttpsClient();
-                httpsClient1.PeerVerification = false;
-                httpsClient1.HostVerification = false;
-                UrlParser url1 = new UrlParser("https://" + ipAddress + "/api/decoder/context/settings");
+                using HttpsClient httpsClient = new HttpsClient();
+                httpsClient.PeerVerification = false;
+                httpsClient.HostVerification = false;
+                UrlParser url = new UrlParser("https://" + ipAddress + "/api/decoder/context/settings");
                 HttpsClientRequest req = new HttpsClientRequest();
                 req.RequestType = RequestType.Post;
-                req.Url = url1;
+                req.Url = url;
                 req.ContentString = settingsContextText;
                 req.Header.SetHeaderValue("Accept", "application/json");
                 req.Header.SetHeaderValue("Authorization", "Basic " + auth);
                 req.Header.SetHeaderValue("content-Type", "application/json");
-                HttpsClientResponse resp = httpsClient1.Dispatch(req);
+                HttpsClientResponse resp = httpsClient.Dispatch(req);
 
                 if (resp.Code == 200)
                 {
@@ -493,17 +489,17 @@ namespace MVX6100DecoderModule
         {
             try
             {
-                using HttpsClient httpsClient1 = new HttpsClient();
-                httpsClient1.PeerVerification = false;
-                httpsClient1.HostVerification = false;
-                UrlParser url1 = new UrlParser("https://" + ipAddress + "/api/decoder/context/settings/default");
+                using HttpsClient httpsClient = new HttpsClient();
+                httpsClient.PeerVerification = false;
+                httpsClient.HostVerification = false;
+                UrlParser url = new UrlParser("https://" + ipAddress + "/api/decoder/context/settings/default");
                 HttpsClientRequest req = new HttpsClientRequest();
                 req.RequestType = RequestType.Get;
-                req.Url = url1;
+                req.Url = url;
                 req.Header.SetHeaderValue("Accept", "application/json");
                 req.Header.SetHeaderValue("content-Type", "application/json");
 
-                HttpsClientResponse resp = httpsClient1.Dispatch(req);
+                HttpsClientResponse resp = httpsClient.Dispatch(req);
                 if (resp.Code == 200)
                 {
                     return resp.ContentString;
@@ -533,18 +529,18 @@ namespace MVX6100DecoderModule
                 settingsContextText = "{\n\"settings\":" + settingsContextText + "\n}";
 
                 string auth = Convert.ToBase64String(Encoding.ASCII.GetBytes(username + ":" + password));
-                using HttpsClient httpsClient1 = new HttpsClient();
-                httpsClient1.PeerVerification = false;
-                httpsClient1.HostVerification = false;
-                UrlParser url1 = new UrlParser("https://" + ipAddress + "/api/decoder/context/settings");
+                using HttpsClient httpsClient = new HttpsClient();
+                httpsClient.PeerVerification = false;
+                httpsClient.HostVerification = false;
+                UrlParser url = new UrlParser("https://" + ipAddress + "/api/decoder/context/settings");
                 HttpsClientRequest req = new HttpsClientRequest();
                 req.RequestType = RequestType.Post;
-                req.Url = url1;
+                req.Url = url;
                 req.ContentString = settingsContextText;
                 req.Header.SetHeaderValue("Accept", "application/json");
                 req.Header.SetHeaderValue("Authorization", "Basic " + auth);
                 req.Header.SetHeaderValue("content-Type", "application/json");
-                HttpsClientResponse resp = httpsClient1.Dispatch(req);
+                HttpsClientResponse resp = httpsClient.Dispatch(req);
 
                 if (resp.Code == 200)
                 {
@@ -563,17 +559,17 @@ namespace MVX6100DecoderModule
             try
             {
                 string auth = Convert.ToBase64String(Encoding.ASCII.GetBytes(username + ":" + password));
-                using HttpsClient httpsClient1 = new HttpsClient();
-                httpsClient1.PeerVerification = false;
-                httpsClient1.HostVerification = false;
-                UrlParser url1 = new UrlParser("https://" + ipAddress + "/api/command/reboot");
+                using HttpsClient httpsClient = new HttpsClient();
+                httpsClient.PeerVerification = false;
+                httpsClient.HostVerification = false;
+                UrlParser url = new UrlParser("https://" + ipAddress + "/api/command/reboot");
                 HttpsClientRequest req = new HttpsClientRequest();
                 req.RequestType = RequestType.Put;
-                req.Url = url1;
+                req.Url = url;
                 req.Header.SetHeaderValue("Accept", "application/json");
                 req.Header.SetHeaderValue("Authorization", "Basic " + auth);
                 req.Header.SetHeaderValue("content-Type", "application/json");
-                HttpsClientResponse resp = httpsClient1.Dispatch(req);
+                HttpsClientResponse resp = httpsClient.Dispatch(req);
 
                 if (resp.Code == 200)
                 {
@@ -596,24 +592,24 @@ namespace MVX6100DecoderModule
         }
         public string rebootFinished(string ipAddress)
         {
-            bool loop = false;
+            bool deviceUp = false;
             int loopCount = 0;
             delayRebootFinished(5000);
-            while (!loop && loopCount < 20)
+            while (!deviceUp && loopCount < 20)
             {
                 loopCount += 1;
-                string temp = GetContext(ipAddress);
-                if (temp.Substring(0, 5) == "Error")
+                string context = GetContext(ipAddress);
+                if (context.Substring(0, 5) == "Error")
                 {
-                    loop = false;
+                    deviceUp = false;
                     delayRebootFinished(5000);
                 }
                 else
                 {
-                    loop = true;
+                    deviceUp = true;
                 }
             }
-            if (!loop)
+            if (!deviceUp)
             {
                 return "Error, device not responding after reboot";
             }
