@@ -6,7 +6,7 @@ using Xunit;
 
 namespace MVX6100.Tests
 {
-    // Decoder jobs that need no device.
+    // The decoder module without a device.
     public class DecoderTests
     {
         [Fact]
@@ -90,7 +90,7 @@ namespace MVX6100.Tests
         }
     }
 
-    // Decoder jobs against the device stand-in.
+    // The decoder module against the device stand-in.
     public class DecoderDeviceTests : DeviceTest
     {
         private Host LoggedIn(string password = "admin")
